@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RaftMod
+{
+    public partial class Main: MonoBehaviour
+    {
+        void MovePlayerToLocal(Network_Player playerToTp)
+        {
+            // Any exception is logged and swallowed, so a failed move never reaches the caller.
+            try
+            {
+                var player = ComponentManager<Network_Player>.Value;
+                // Returns with nothing moved when there is no local player.
+                if (player == null)
+                {
+                    return;
+                }
+
+                if (playerToTp == null)
+                {
+                    return;
+                }
+
+                Debug.Log("Teleporting Player");
+                // One unit above the local player, e.g. a player at y = 5 sends the target to y =
+                // 6.
+                Vector3 playerPos = player.transform.position + Vector3.up;
+
+                // The target leaves water mode before it is moved, so it arrives with the ground
+                // controller active.
+                if (playerToTp.PersonController.controllerType == ControllerType.Water)
+                {
+                    playerToTp.PersonController.SwitchControllerType(ControllerType.Ground);
+                }
+
+                // Both the transform and the network position are set, so this client and the
+                // synced position agree.
+                playerToTp.transform.position = playerPos;
+                playerToTp.PersonController.SetNetworkPosition(playerPos);
+                Debug.Log("Teleport Player");
+            }
+            catch (Exception ex)
+            {
+                Debug.LogError("Error in TpOtherPlayerNearYou3: " + ex.ToString());
+            }
+        }
+
+
+        void MoveLocalToPlayer(Network_Player playerToTp)
+        {
+            try
+            {
+                var player = ComponentManager<Network_Player>.Value;
+                if (player == null)
+                {
+                    return;
+                }
+
+                if (playerToTp == null)
+                {
+                    return;
+                }
+
+                Debug.Log("Teleporting to Other Player");
+                Vector3 playerPos = playerToTp.transform.position + Vector3.up;
+
+                if (player.PersonController.controllerType == ControllerType.Water)
+                {
+                    player.PersonController.SwitchControllerType(ControllerType.Ground);
+                }
+
+                player.transform.position = playerPos;
+                player.PersonController.SetNetworkPosition(playerPos);
+                Debug.Log("Teleported Other Player");
+            }
+            catch (Exception ex)
+            {
+                Debug.LogError("Error in TpOtherPlayerNearYou: " + ex.ToString());
+            }
+        }
+
+        void ApplyNetworkPosition(Vector3 playerPos)
+        {
+            try
+            {
+                var player = ComponentManager<Network_Player>.Value;
+                if (player == null)
+                {
+                    return;
+                }
+
+                Debug.Log("Teleporting Player");
+
+                // Vector3 is a struct, so this offset changes only the local copy, not the
+                // caller's value.
+                playerPos = playerPos + Vector3.up;
+
+                if (player.PersonController.controllerType == ControllerType.Water)
+                {
+                    player.PersonController.SwitchControllerType(ControllerType.Ground);
+                }
+
+                player.transform.position = playerPos;
+                player.PersonController.SetNetworkPosition(playerPos);
+                Debug.Log("Teleported Other Player");
+            }
+            catch (Exception ex)
+            {
+                Debug.LogError("Error in TpOtherPlayerNearYou2: " + ex.ToString());
+            }
+        }
+
+
+        // Method to update chunk points
+        void RefreshChunkPoints()
+        {
+            // Cleared first, so a missing manager or list leaves this empty rather than stale.
+            chunkPoints2.Clear();
+
+            var chunkManager = ComponentManager<ChunkManager>.Value;
+            if (chunkManager != null)
+            {
+                var chunkPointsList = chunkManager.GetAllChunkPointsList();
+                if (chunkPointsList != null)
+                {
+                    foreach (var cp in chunkPointsList)
+                    {
+                        if (cp != null)
+                        {
+                            chunkPoints2.Add(cp);
+                        }
+                    }
+                }
+            }
+
+            // Filled only once with every ChunkPointType value and kept across later refreshes.
+            if (chunkPoints == null)
+            {
+                var allTypes = Enum.GetValues(typeof(ChunkPointType));
+                chunkPoints = new ChunkPointType[allTypes.Length];
+                allTypes.CopyTo(chunkPoints, 0);
+            }
+
+            nearestDistance = 0f;
+        }
+    }
+}
