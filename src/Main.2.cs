@@ -111,11 +111,11 @@ namespace RaftMod
                             // Lands at a fixed height of 30 above the point's X and Z, not at the
                             // point's own height.
                             Vector3 targetPos = new Vector3(pos.x, 30f, pos.z);
-                            // A swimming player is moved to the walk controller before the
-                            // position changes.
-                            if (player.PersonController.controllerType == ControllerType.Swim)
+                            // A player in water mode is switched to the ground controller
+                            // before the position changes.
+                            if (player.PersonController.controllerType == ControllerType.Water)
                             {
-                                player.PersonController.SwitchControllerType(ControllerType.Walk);
+                                player.PersonController.SwitchControllerType(ControllerType.Ground);
                             }
 
                             player.transform.position = targetPos;
@@ -248,9 +248,9 @@ namespace RaftMod
                     if (closestSpawner != null && localPlayer != null)
                     {
                         Vector3 targetPos = new Vector3(closestSpawner.spawnedObject.transform.position.x, 30f, closestSpawner.spawnedObject.transform.position.z);
-                        if (localPlayer.PersonController.controllerType == ControllerType.Swim)
+                        if (localPlayer.PersonController.controllerType == ControllerType.Water)
                         {
-                            localPlayer.PersonController.SwitchControllerType(ControllerType.Walk);
+                            localPlayer.PersonController.SwitchControllerType(ControllerType.Ground);
                         }
 
                         localPlayer.transform.position = targetPos;

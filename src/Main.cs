@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,6 +7,44 @@ namespace RaftMod
 {
     public partial class Main: MonoBehaviour
     {
+        List<ChunkPoint> chunkPoints2 = new List<ChunkPoint>();
+        ChunkPointType[] chunkPoints;
+        float nearestDistance;
+        GUIStyle headerStyle;
+        GUIStyle buttonStyle2;
+        Vector2 chunkScrollPosition;
+        Vector2 dragOffset;
+        string configKey = "";
+        string saveKey = "";
+        string prefixKey = "";
+        string chunkLabel = "";
+        bool showChunkPoints;
+        Rect chunkWindowRect = new Rect(20f, 20f, 420f, 620f);
+
+        void OnGUI()
+        {
+            // The styles are made from the skin once, on the first frame.
+            if (headerStyle == null)
+            {
+                headerStyle = new GUIStyle(GUI.skin.label) { fontSize = 14 };
+                buttonStyle2 = new GUIStyle(GUI.skin.button) { fontSize = 11 };
+            }
+
+            chunkWindowRect = GUILayout.Window(1, chunkWindowRect, DrawChunkDebugWindow, "Chunk points");
+        }
+
+        IEnumerator RunChunkTypeRoutine(ChunkPointType type)
+        {
+            showChunkPoints = true;
+            chunkLabel = "Adding " + type;
+            ComponentManager<ChunkManager>.Value.AddSpawnerToCurrentSpawners(type);
+            // One frame for the spawn before the list is read again.
+            yield return null;
+            RefreshChunkPoints();
+            showChunkPoints = false;
+            chunkLabel = type + " added";
+        }
+
         void MovePlayerToLocal(Network_Player playerToTp)
         {
             // Any exception is logged and swallowed, so a failed move never reaches the caller.

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+// The engine's and the game's state is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RaftMod.Tests
+{
+    // The host's part for one test: a local player at the origin in water, a chunk manager, and
+    // Main attached to a GameObject.
+    class World
+    {
+        public readonly Network_Player Local = new GameObject("Local").AddComponent<Network_Player>();
+        public readonly ChunkManager Chunks = new ChunkManager();
+        readonly GameObject mod = new GameObject("Mod");
+
+        public World(bool host = true)
+        {
+            Local.PersonController.SwitchControllerType(ControllerType.Water);
+            ComponentManager<Network_Player>.Value = Local;
+            ComponentManager<ChunkManager>.Value = Chunks;
+            Raft_Network.IsHost = host;
+            mod.AddComponent<Main>();
+        }
+
+        public ChunkPoint AddPoint(ChunkPointType type, float x, float y, float z)
+        {
+            ChunkPoint point = Chunks.AddSpawnerToCurrentSpawners(type);
+            point.spawnedObject.transform.position = new Vector3(x, y, z);
+            return point;
+        }
+
+        public List<string> Frame(string click = null, int number = 1)
+        {
+            if (click != null)
+            {
+                GUI.Click(click, number);
+            }
+
+            mod.SendMessage("OnGUI");
+            return GUI.Drawn;
+        }
+    }
+}
