@@ -1,7 +1,7 @@
 // The host's part: builds a small world, attaches the mod's Main, draws a frame, then one frame
 // for each line of standard input, printing what the windows drew and where the players stand.
 // A line is the caption of a button to click, with an optional number for the n-th button of that
-// caption, e.g. "#6062 2".
+// caption, e.g. "#6062 2"; "type N text" types the text into the N-th text field instead.
 using UnityEngine;
 
 var local = new GameObject("Local player").AddComponent<Network_Player>();
@@ -26,17 +26,20 @@ ChunkManager.RaftDistanceToClosestChunkPoint = 18f;
 var mod = new GameObject("Mod");
 mod.AddComponent<RaftMod.Main>();
 
-string? line = "";
+string line = "";
 for (int frame = 1; line != null; frame++, line = Console.ReadLine())
 {
     int split = line.LastIndexOf(' ');
-    if (split > 0 && int.TryParse(line[(split + 1)..], out int number))
+    string[] words = line.Split(' ', 3);
+    if (words[0] == "type" && words.Length == 3 && int.TryParse(words[1], out int field))
+        GUI.Type(field, words[2]);
+    else if (split > 0 && int.TryParse(line[(split + 1)..], out int number))
         GUI.Click(line[..split], number);
     else if (line.Length > 0)
         GUI.Click(line);
 
     mod.SendMessage("OnGUI");
-    Console.WriteLine($"--- frame {frame}{(line.Length > 0 ? ", clicked " + line : "")}");
+    Console.WriteLine($"--- frame {frame}: {line}");
     foreach (string drawn in GUI.Drawn)
         Console.WriteLine("  " + drawn);
     foreach (var player in players)

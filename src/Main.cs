@@ -20,6 +20,7 @@ namespace RaftMod
         string chunkLabel = "";
         bool showChunkPoints;
         Rect chunkWindowRect = new Rect(20f, 20f, 420f, 620f);
+        Rect playersWindowRect = new Rect(460f, 20f, 300f, 300f);
 
         void OnGUI()
         {
@@ -31,6 +32,48 @@ namespace RaftMod
             }
 
             chunkWindowRect = GUILayout.Window(1, chunkWindowRect, DrawChunkDebugWindow, "Chunk points");
+            playersWindowRect = GUILayout.Window(2, playersWindowRect, DrawPlayersWindow, "Players");
+        }
+
+        void DrawPlayersWindow(int windowId)
+        {
+            GUILayout.BeginVertical();
+            GUILayout.Label("Players", headerStyle);
+            var localPlayer = ComponentManager<Network_Player>.Value;
+            foreach (var other in FindObjectsOfType<Network_Player>())
+            {
+                if (other == localPlayer)
+                    continue;
+
+                GUILayout.BeginHorizontal(GUI.skin.box);
+                GUILayout.Label(other.name, GUILayout.Width(140f));
+                if (GUILayout.Button("Bring", buttonStyle2))
+                {
+                    MovePlayerToLocal(other);
+                }
+
+                if (GUILayout.Button("Go to", buttonStyle2))
+                {
+                    MoveLocalToPlayer(other);
+                }
+                GUILayout.EndHorizontal();
+            }
+
+            // x, y and z, as the chunk teleports write them, in the current culture.
+            GUILayout.Label("Position", headerStyle);
+            GUILayout.BeginHorizontal();
+            configKey = GUILayout.TextField(configKey);
+            saveKey = GUILayout.TextField(saveKey);
+            prefixKey = GUILayout.TextField(prefixKey);
+            GUILayout.EndHorizontal();
+            if (GUILayout.Button("Go", buttonStyle2)
+                && float.TryParse(configKey, out float x) && float.TryParse(saveKey, out float y) && float.TryParse(prefixKey, out float z))
+            {
+                ApplyNetworkPosition(new Vector3(x, y, z));
+            }
+
+            GUILayout.EndVertical();
+            GUI.DragWindow();
         }
 
         IEnumerator RunChunkTypeRoutine(ChunkPointType type)

@@ -1,14 +1,16 @@
 // Stand-in for the Unity engine, which can't be had here: the members the mod calls, and a few
 // for the host (example/, tests/) to drive it. It draws nothing.
 // - A GUI frame is gameObject.SendMessage("OnGUI"), as the engine calls a component's message by
-//   name. GUI.Drawn then holds, in order, the text of each label and the caption of each button,
-//   as "[caption]", that the frame drew.
-// - GUI.Click(caption, n) makes the n-th button of that caption in the next frame return true.
+//   name. GUI.Drawn then holds, in order, the text of each label and text field and the caption of
+//   each button, as "[caption]", that the frame drew.
+// - GUI.Click(caption, n) makes the n-th button of that caption in the next frame return true;
+//   GUI.Type(n, text) makes the n-th text field of the next frame return that text.
 // - StartCoroutine runs the routine to its end at once.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -16,6 +18,12 @@ namespace UnityEngine
     public class Object
     {
         public virtual string name { get; set; }
+
+        // The components of the active objects in the scene.
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            return GameObject.Scene.Where(go => go.activeInHierarchy).SelectMany(go => go.components).OfType<T>().ToArray();
+        }
     }
 
     public class Component : Object
@@ -48,6 +56,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
+        internal static readonly List<GameObject> Scene = new List<GameObject>();
         internal readonly List<Component> components = new List<Component>();
         bool active = true;
 
@@ -55,6 +64,7 @@ namespace UnityEngine
         {
             this.name = name;
             transform = new Transform { gameObject = this };
+            Scene.Add(this);
         }
 
         public Transform transform { get; }
@@ -229,13 +239,20 @@ namespace UnityEngine
         // For the host: what the last frame drew, and what the next one clicks and types.
         public static readonly List<string> Drawn = new List<string>();
         static readonly Dictionary<string, int> buttonsDrawn = new Dictionary<string, int>();
+        static readonly Dictionary<int, string> typed = new Dictionary<int, string>();
         static string clickCaption;
         static int clickNumber;
+        static int fieldsDrawn;
 
         public static void Click(string caption, int number = 1)
         {
             clickCaption = caption;
             clickNumber = number;
+        }
+
+        public static void Type(int number, string text)
+        {
+            typed[number] = text;
         }
 
         public static void DragWindow()
@@ -246,11 +263,13 @@ namespace UnityEngine
         {
             Drawn.Clear();
             buttonsDrawn.Clear();
+            fieldsDrawn = 0;
         }
 
         internal static void EndFrame()
         {
             clickCaption = null;
+            typed.Clear();
         }
 
         internal static bool Button(string caption)
@@ -259,6 +278,17 @@ namespace UnityEngine
             buttonsDrawn.TryGetValue(caption, out int count);
             buttonsDrawn[caption] = ++count;
             return caption == clickCaption && count == clickNumber;
+        }
+
+        internal static string TextField(string text)
+        {
+            if (typed.TryGetValue(++fieldsDrawn, out string typedText))
+            {
+                text = typedText;
+            }
+
+            Drawn.Add(text);
+            return text;
         }
     }
 
@@ -312,6 +342,8 @@ namespace UnityEngine
         }
 
         public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) => GUI.Button(text);
+
+        public static string TextField(string text, params GUILayoutOption[] options) => GUI.TextField(text);
 
         public static GUILayoutOption Width(float width) => new GUILayoutOption();
 

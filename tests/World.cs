@@ -8,7 +8,7 @@ using Xunit;
 namespace RaftMod.Tests
 {
     // The host's part for one test: a local player at the origin in water, a chunk manager, and
-    // Main attached to a GameObject.
+    // Main attached to a GameObject; other players are added by the test.
     class World
     {
         public readonly Network_Player Local = new GameObject("Local").AddComponent<Network_Player>();
@@ -17,6 +17,15 @@ namespace RaftMod.Tests
 
         public World(bool host = true)
         {
+            // Players from earlier tests leave the scene.
+            foreach (var player in Object.FindObjectsOfType<Network_Player>())
+            {
+                if (player != Local)
+                {
+                    player.gameObject.SetActive(false);
+                }
+            }
+
             Local.PersonController.SwitchControllerType(ControllerType.Water);
             ComponentManager<Network_Player>.Value = Local;
             ComponentManager<ChunkManager>.Value = Chunks;
