@@ -22,6 +22,15 @@ WorldManager.DayCounter = 12;
 Raft_Network.IsHost = true;
 ChunkManager.RaftIsInsideChunkPoint = false;
 ChunkManager.RaftDistanceToClosestChunkPoint = 18f;
+ItemManager.GetAllItems().AddRange(new[]
+{
+    new Item_Base { UniqueName = "Block_Foundation", settings_buildable = new BuildableSettings { HasBuildablePrefabs = true }, settings_Inventory = new InventorySettings() },
+    new Item_Base { UniqueName = "Plank", settings_buildable = new BuildableSettings(), settings_Inventory = new InventorySettings() },
+    new Item_Base { UniqueName = "Coconut", settings_consumeable = new ConsumeableSettings(), settings_Inventory = new InventorySettings() },
+    new Item_Base { UniqueName = "Helmet", settings_equipment = new EquipmentSettings(), settings_Inventory = new InventorySettings() },
+    new Item_Base { UniqueName = "Rope", settings_Inventory = new InventorySettings() },
+    new Item_Base { UniqueName = "Note" },
+});
 
 var mod = new GameObject("Mod");
 mod.AddComponent<RaftMod.Main>();

@@ -21,6 +21,8 @@ namespace RaftMod
         bool showChunkPoints;
         Rect chunkWindowRect = new Rect(20f, 20f, 420f, 620f);
         Rect playersWindowRect = new Rect(460f, 20f, 300f, 300f);
+        Rect itemsWindowRect = new Rect(460f, 340f, 300f, 300f);
+        Vector2 itemScrollPosition;
 
         void OnGUI()
         {
@@ -33,6 +35,21 @@ namespace RaftMod
 
             chunkWindowRect = GUILayout.Window(1, chunkWindowRect, DrawChunkDebugWindow, "Chunk points");
             playersWindowRect = GUILayout.Window(2, playersWindowRect, DrawPlayersWindow, "Players");
+            itemsWindowRect = GUILayout.Window(3, itemsWindowRect, DrawItemsWindow, "Items");
+        }
+
+        void DrawItemsWindow(int windowId)
+        {
+            itemScrollPosition = GUILayout.BeginScrollView(itemScrollPosition, GUILayout.Height(260f));
+            foreach (var item in ItemManager.GetAllItems())
+            {
+                GUILayout.BeginHorizontal(GUI.skin.box);
+                GUILayout.Label(item.UniqueName, GUILayout.Width(160f));
+                GUILayout.Label(ClassifyItemCategory(item));
+                GUILayout.EndHorizontal();
+            }
+            GUILayout.EndScrollView();
+            GUI.DragWindow();
         }
 
         void DrawPlayersWindow(int windowId)

@@ -107,6 +107,14 @@ public class Item_Base
     public InventorySettings settings_Inventory;
 }
 
+// The items the game knows, a list the host fills.
+public static class ItemManager
+{
+    static readonly List<Item_Base> items = new List<Item_Base>();
+
+    public static List<Item_Base> GetAllItems() => items;
+}
+
 public class BuildableSettings
 {
     public bool HasBuildablePrefabs;
