@@ -7,9 +7,10 @@ namespace RaftMod
     {
         private void DrawChunkDebugWindow(int windowId)
         {
-            // Grows by the frame delta on every draw of the window, and its value is shown next to
-            // the list header.
-            nearestDistance += Time.deltaTime;
+            // Grows by the frame delta once a frame, on the repaint (the window is drawn for every
+            // GUI event), and its value is shown next to the list header.
+            if (Event.current.type == EventType.Repaint)
+                nearestDistance += Time.deltaTime;
             GUILayout.BeginVertical();
 
             GUILayout.Label(StringDecoder.StringTable.Decode(6018), headerStyle);

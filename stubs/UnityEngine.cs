@@ -6,6 +6,7 @@
 // - GUI.Click(caption, n) makes the n-th button of that caption in the next frame return true;
 //   GUI.Type(n, text) makes the n-th text field of the next frame return that text.
 // - StartCoroutine runs the routine to its end at once.
+// - A frame is drawn in one pass, the repaint, which is Event.current.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -169,6 +170,17 @@ namespace UnityEngine
             this.width = width;
             this.height = height;
         }
+    }
+
+    public enum EventType
+    {
+        Repaint
+    }
+
+    public class Event
+    {
+        public static readonly Event current = new Event();
+        public EventType type = EventType.Repaint;
     }
 
     public static class Time
