@@ -10,7 +10,7 @@ namespace RaftMod
             // Grows by the frame delta once a frame, on the repaint (the window is drawn for every
             // GUI event), and its value is shown next to the list header.
             if (Event.current.type == EventType.Repaint)
-                nearestDistance += Time.deltaTime;
+                timeSinceRefresh += Time.deltaTime;
             GUILayout.BeginVertical();
 
             GUILayout.Label(StringDecoder.StringTable.Decode(6018), headerStyle);
@@ -46,13 +46,13 @@ namespace RaftMod
             GUILayout.Space(6f);
             GUILayout.BeginHorizontal();
             GUILayout.Label(StringDecoder.StringTable.Decode(5980), headerStyle, GUILayout.ExpandWidth(true));
-            GUILayout.Label(string.Format(StringDecoder.StringTable.Decode(5938), nearestDistance), new GUIStyle(GUI.skin.label)
+            GUILayout.Label(string.Format(StringDecoder.StringTable.Decode(5938), timeSinceRefresh), new GUIStyle(GUI.skin.label)
             {
                 fontSize = 9,
                 alignment = TextAnchor.MiddleRight,
                 normal = { textColor = new Color(0.5f, 0.5f, 0.6f, 1f) }
             }, GUILayout.Width(70f));
-            if (GUILayout.Button(StringDecoder.StringTable.Decode(5962), buttonStyle2, GUILayout.Width(60f)))
+            if (GUILayout.Button(StringDecoder.StringTable.Decode(5962), buttonStyle, GUILayout.Width(60f)))
             {
                 RefreshChunkPoints();
             }
@@ -63,7 +63,7 @@ namespace RaftMod
 
             // The scroll position is kept in a field so it survives across draws of the window.
             chunkScrollPosition = GUILayout.BeginScrollView(chunkScrollPosition, GUILayout.Height(160f));
-            foreach (ChunkPoint point in chunkPoints2)
+            foreach (ChunkPoint point in chunkPoints)
             {
                 // Skips empty, destroyed or inactive spawns. The nearest-spawner search below uses
                 // the same filter so both see the same set.
@@ -101,7 +101,7 @@ namespace RaftMod
                     : StringDecoder.StringTable.Decode(6030);
                 GUILayout.Label(distLabel, GUILayout.Width(45f));
 
-                if (GUILayout.Button(StringDecoder.StringTable.Decode(6062), buttonStyle2, GUILayout.Width(36f)))
+                if (GUILayout.Button(StringDecoder.StringTable.Decode(6062), buttonStyle, GUILayout.Width(36f)))
                 {
                     // Any exception is caught and logged so the rest of the window still runs and
                     // every Begin/End call stays paired.
@@ -124,9 +124,9 @@ namespace RaftMod
                             // transform.
                             player.PersonController.SetNetworkPosition(targetPos);
 
-                            configKey = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.x);
-                            saveKey = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.y);
-                            prefixKey = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.z);
+                            xText = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.x);
+                            yText = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.y);
+                            zText = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.z);
                         }
                     }
                     catch (Exception teleportEx)
@@ -150,7 +150,7 @@ namespace RaftMod
 
             // In this state the label is drawn yellow, even when it is empty. Otherwise it is
             // drawn only when it holds text, smaller and green.
-            if (showChunkPoints)
+            if (addingChunkPoint)
             {
                 GUILayout.Label(StringDecoder.StringTable.Decode(6116) + chunkLabel, new GUIStyle(GUI.skin.label)
                 {
@@ -167,15 +167,15 @@ namespace RaftMod
             }
 
             // The type list is filled on demand, because the loop below reads its length.
-            if (chunkPoints == null)
+            if (chunkPointTypes == null)
             {
                 RefreshChunkPoints();
             }
 
-            dragOffset = GUILayout.BeginScrollView(dragOffset, GUILayout.Height(120f));
+            typeScrollPosition = GUILayout.BeginScrollView(typeScrollPosition, GUILayout.Height(120f));
             int buttonIndex = 0;
             GUILayout.BeginHorizontal();
-            ChunkPointType[] types = chunkPoints;
+            ChunkPointType[] types = chunkPointTypes;
             for (int i = 0; i < types.Length; i++)
             {
                 ChunkPointType type = types[i];
@@ -187,7 +187,7 @@ namespace RaftMod
                     GUILayout.BeginHorizontal();
                 }
 
-                if (GUILayout.Button(type.ToString(), buttonStyle2, GUILayout.Width(190f)))
+                if (GUILayout.Button(type.ToString(), buttonStyle, GUILayout.Width(190f)))
                 {
                     // Only the host with a chunk manager starts the routine. Anyone else gets a
                     // message in the status label, which shows from the next draw.
@@ -211,7 +211,7 @@ namespace RaftMod
             GUILayout.Label(StringDecoder.StringTable.Decode(6170), headerStyle);
 
             GUILayout.BeginHorizontal();
-            if (GUILayout.Button(StringDecoder.StringTable.Decode(6124), buttonStyle2))
+            if (GUILayout.Button(StringDecoder.StringTable.Decode(6124), buttonStyle))
             {
                 if (chunkManager != null && Raft_Network.IsHost)
                 {
@@ -219,7 +219,7 @@ namespace RaftMod
                 }
             }
 
-            if (GUILayout.Button(StringDecoder.StringTable.Decode(6274), buttonStyle2))
+            if (GUILayout.Button(StringDecoder.StringTable.Decode(6274), buttonStyle))
             {
                 try
                 {
@@ -229,7 +229,7 @@ namespace RaftMod
                     float closestDistance = float.MaxValue;
                     ChunkPoint closestSpawner = null;
 
-                    foreach (ChunkPoint candidate in chunkPoints2)
+                    foreach (ChunkPoint candidate in chunkPoints)
                     {
                         if (candidate == null || !candidate.HasSpawnedObject || candidate.spawnedObject == null || !candidate.spawnedObject.gameObject.activeInHierarchy)
                             continue;
@@ -257,9 +257,9 @@ namespace RaftMod
                         localPlayer.transform.position = targetPos;
                         localPlayer.PersonController.SetNetworkPosition(targetPos);
 
-                        configKey = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.x);
-                        saveKey = StringDecoder.StringTable.Decode(6292);
-                        prefixKey = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.z);
+                        xText = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.x);
+                        yText = StringDecoder.StringTable.Decode(6292);
+                        zText = string.Format(StringDecoder.StringTable.Decode(4960), targetPos.z);
                     }
                 }
                 catch (Exception ex)
@@ -270,7 +270,7 @@ namespace RaftMod
             GUILayout.EndHorizontal();
 
             GUILayout.BeginHorizontal();
-            if (GUILayout.Button(StringDecoder.StringTable.Decode(6364), buttonStyle2))
+            if (GUILayout.Button(StringDecoder.StringTable.Decode(6364), buttonStyle))
             {
                 if (chunkManager != null && Raft_Network.IsHost)
                 {
@@ -280,7 +280,7 @@ namespace RaftMod
                 }
             }
 
-            if (GUILayout.Button(StringDecoder.StringTable.Decode(6396), buttonStyle2))
+            if (GUILayout.Button(StringDecoder.StringTable.Decode(6396), buttonStyle))
             {
                 if (chunkManager != null && Raft_Network.IsHost)
                 {
@@ -289,7 +289,7 @@ namespace RaftMod
                 }
             }
 
-            if (GUILayout.Button(StringDecoder.StringTable.Decode(6380), buttonStyle2))
+            if (GUILayout.Button(StringDecoder.StringTable.Decode(6380), buttonStyle))
             {
                 if (chunkManager != null && Raft_Network.IsHost)
                 {

@@ -7,18 +7,18 @@ namespace RaftMod
 {
     public partial class Main: MonoBehaviour
     {
-        List<ChunkPoint> chunkPoints2 = new List<ChunkPoint>();
-        ChunkPointType[] chunkPoints;
-        float nearestDistance;
+        List<ChunkPoint> chunkPoints = new List<ChunkPoint>();
+        ChunkPointType[] chunkPointTypes;
+        float timeSinceRefresh;
         GUIStyle headerStyle;
-        GUIStyle buttonStyle2;
+        GUIStyle buttonStyle;
         Vector2 chunkScrollPosition;
-        Vector2 dragOffset;
-        string configKey = "";
-        string saveKey = "";
-        string prefixKey = "";
+        Vector2 typeScrollPosition;
+        string xText = "";
+        string yText = "";
+        string zText = "";
         string chunkLabel = "";
-        bool showChunkPoints;
+        bool addingChunkPoint;
         Rect chunkWindowRect = new Rect(20f, 20f, 420f, 620f);
         Rect playersWindowRect = new Rect(460f, 20f, 300f, 300f);
         Rect itemsWindowRect = new Rect(460f, 340f, 300f, 300f);
@@ -30,7 +30,7 @@ namespace RaftMod
             if (headerStyle == null)
             {
                 headerStyle = new GUIStyle(GUI.skin.label) { fontSize = 14 };
-                buttonStyle2 = new GUIStyle(GUI.skin.button) { fontSize = 11 };
+                buttonStyle = new GUIStyle(GUI.skin.button) { fontSize = 11 };
             }
 
             chunkWindowRect = GUILayout.Window(1, chunkWindowRect, DrawChunkDebugWindow, "Chunk points");
@@ -64,12 +64,12 @@ namespace RaftMod
 
                 GUILayout.BeginHorizontal(GUI.skin.box);
                 GUILayout.Label(other.name, GUILayout.Width(140f));
-                if (GUILayout.Button("Bring", buttonStyle2))
+                if (GUILayout.Button("Bring", buttonStyle))
                 {
                     MovePlayerToLocal(other);
                 }
 
-                if (GUILayout.Button("Go to", buttonStyle2))
+                if (GUILayout.Button("Go to", buttonStyle))
                 {
                     MoveLocalToPlayer(other);
                 }
@@ -79,12 +79,12 @@ namespace RaftMod
             // x, y and z, as the chunk teleports write them, in the current culture.
             GUILayout.Label("Position", headerStyle);
             GUILayout.BeginHorizontal();
-            configKey = GUILayout.TextField(configKey);
-            saveKey = GUILayout.TextField(saveKey);
-            prefixKey = GUILayout.TextField(prefixKey);
+            xText = GUILayout.TextField(xText);
+            yText = GUILayout.TextField(yText);
+            zText = GUILayout.TextField(zText);
             GUILayout.EndHorizontal();
-            if (GUILayout.Button("Go", buttonStyle2)
-                && float.TryParse(configKey, out float x) && float.TryParse(saveKey, out float y) && float.TryParse(prefixKey, out float z))
+            if (GUILayout.Button("Go", buttonStyle)
+                && float.TryParse(xText, out float x) && float.TryParse(yText, out float y) && float.TryParse(zText, out float z))
             {
                 ApplyNetworkPosition(new Vector3(x, y, z));
             }
@@ -95,13 +95,13 @@ namespace RaftMod
 
         IEnumerator RunChunkTypeRoutine(ChunkPointType type)
         {
-            showChunkPoints = true;
+            addingChunkPoint = true;
             chunkLabel = "Adding " + type;
             ComponentManager<ChunkManager>.Value.AddSpawnerToCurrentSpawners(type);
             // One frame for the spawn before the list is read again.
             yield return null;
             RefreshChunkPoints();
-            showChunkPoints = false;
+            addingChunkPoint = false;
             chunkLabel = type + " added";
         }
 
@@ -216,7 +216,7 @@ namespace RaftMod
         void RefreshChunkPoints()
         {
             // Cleared first, so a missing manager or list leaves this empty rather than stale.
-            chunkPoints2.Clear();
+            chunkPoints.Clear();
 
             var chunkManager = ComponentManager<ChunkManager>.Value;
             if (chunkManager != null)
@@ -228,21 +228,21 @@ namespace RaftMod
                     {
                         if (cp != null)
                         {
-                            chunkPoints2.Add(cp);
+                            chunkPoints.Add(cp);
                         }
                     }
                 }
             }
 
             // Filled only once with every ChunkPointType value and kept across later refreshes.
-            if (chunkPoints == null)
+            if (chunkPointTypes == null)
             {
                 var allTypes = Enum.GetValues(typeof(ChunkPointType));
-                chunkPoints = new ChunkPointType[allTypes.Length];
-                allTypes.CopyTo(chunkPoints, 0);
+                chunkPointTypes = new ChunkPointType[allTypes.Length];
+                allTypes.CopyTo(chunkPointTypes, 0);
             }
 
-            nearestDistance = 0f;
+            timeSinceRefresh = 0f;
         }
     }
 }
