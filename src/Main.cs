@@ -147,7 +147,7 @@ namespace RaftMod
         }
 
 
-        void MoveLocalToPlayer(Network_Player playerToTp)
+        void MoveLocalToPlayer(Network_Player targetPlayer)
         {
             try
             {
@@ -157,13 +157,13 @@ namespace RaftMod
                     return;
                 }
 
-                if (playerToTp == null)
+                if (targetPlayer == null)
                 {
                     return;
                 }
 
                 Debug.Log("Teleporting to Other Player");
-                Vector3 playerPos = playerToTp.transform.position + Vector3.up;
+                Vector3 playerPos = targetPlayer.transform.position + Vector3.up;
 
                 if (player.PersonController.controllerType == ControllerType.Water)
                 {
