@@ -173,15 +173,13 @@ namespace RaftMod
             }
 
             typeScrollPosition = GUILayout.BeginScrollView(typeScrollPosition, GUILayout.Height(120f));
-            int buttonIndex = 0;
             GUILayout.BeginHorizontal();
-            ChunkPointType[] types = chunkPointTypes;
-            for (int i = 0; i < types.Length; i++)
+            for (int i = 0; i < chunkPointTypes.Length; i++)
             {
-                ChunkPointType type = types[i];
+                ChunkPointType type = chunkPointTypes[i];
                 // Two buttons per row. A new row starts before every even index after 0, so
                 // indices 0 and 1 share row one and 2 and 3 share row two.
-                if (buttonIndex > 0 && buttonIndex % 2 == 0)
+                if (i > 0 && i % 2 == 0)
                 {
                     GUILayout.EndHorizontal();
                     GUILayout.BeginHorizontal();
@@ -201,8 +199,6 @@ namespace RaftMod
                         chunkLabel = StringDecoder.StringTable.Decode(6140);
                     }
                 }
-
-                buttonIndex++;
             }
             GUILayout.EndHorizontal();
             GUILayout.EndScrollView();
